@@ -359,6 +359,6 @@ public class Store : MonoBehaviour {
 
     private void UpdMoney()
     {
-        
+        Translate();
     }
 }
