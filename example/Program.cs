@@ -33,8 +33,12 @@ public static class Program
             Click(numbers[0], numbers[1]);
         else if (verb == "touch" && words.Length == 4 && numbers.Min() >= 0)
         {
-            Input.touches = new[] { new Touch { position = new Vector2(numbers[0], numbers[1]) } };
-            Frames(numbers[2]);
+            // The finger lands in the first frame and rests in the others.
+            for (int i = 0; i < numbers[2]; i++)
+            {
+                Input.touches = new[] { new Touch { position = new Vector2(numbers[0], numbers[1]), phase = i == 0 ? TouchPhase.Began : TouchPhase.Stationary } };
+                Engine.Frame();
+            }
             Input.touches = new Touch[0];
         }
         else if (verb == "key" && words.Length is 2 or 3 && Enum.GetNames<KeyCode>().Contains(words[1]) && numbers.Skip(1).All(n => n >= 0))

@@ -115,7 +115,7 @@ public class Control : MonoBehaviour {
 				}
 			}			
 		}
-		if( Input.GetKeyDown(KeyCode.Escape) )
+		if( Input.GetKey(KeyCode.Escape) )
 		{
 			Global.Prize = 0;
 			Application.LoadLevel("result");

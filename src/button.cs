@@ -1,5 +1,5 @@
 /*
- * Reports whether the first touch, or else a left mouse press, lands inside a GUITexture. Both the
+ * Reports whether the first touch as it begins, or else a left mouse press, lands inside a GUITexture. Both the
  * pointer and the texture's transform are treated as fractions of the screen, with the position as
  * the centre and localScale as the full size.
  */
@@ -12,7 +12,7 @@ public class Button {
 	{
 		// Touch wins over the mouse when both exist. For example, a texture at x 0.5 with scale
 		// 0.2 accepts x from 0.4 to 0.6.
-		if( Input.GetMouseButtonDown(0) || Input.touches.Length > 0 )
+		if( Input.GetMouseButtonDown(0) || (Input.touches.Length > 0 && Input.touches[0].phase == TouchPhase.Began) )
 		{
 			float posX = 0;
 			float posY = 0;

@@ -166,6 +166,12 @@ public class GameTests
         Do("key Escape");
         Assert.Equal(("result", 0, false), (Engine.scene, Global.Prize, Global.IS_WIN));
         Load("game");
+        Input.held.Add(KeyCode.Escape);
+        Engine.Frame(0);
+        Engine.Frame();
+        Input.held.Remove(KeyCode.Escape);
+        Assert.Equal("result", Engine.scene);
+        Load("game");
         Do("wait 350", "key Space", "wait 70", "key D 700");
         Assert.Equal(("result", true, 300), (Engine.scene, Global.IS_WIN, Global.Prize));
         Assert.Equal((300, 1), (Global.GOLD, Global.LEVEL));
@@ -183,6 +189,9 @@ public class GameTests
         Load("result", ("LEVEL", 3));
         Assert.Equal((3, "Defeat"), (Global.LEVEL, Text("txtResult")));
         Do("click btnMenu");
+        Assert.Equal("menu", Engine.scene);
+        Load("result");
+        Do("touch 400 91 3");
         Assert.Equal("menu", Engine.scene);
     }
 }

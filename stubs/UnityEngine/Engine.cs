@@ -37,12 +37,16 @@ namespace UnityEngine
             return go;
         }
 
-        // Start once, one physics step of FixedUpdate and bodies, Update, then destroys and loads.
-        public static void Frame()
+        // Start once, physics steps of FixedUpdate and bodies (one unless the host says how many:
+        // a fast frame may have none), Update, then destroys and loads.
+        public static void Frame(int steps = 1)
         {
             StartNew();
-            foreach (var b in Behaviours()) if (started.Contains(b)) Call(b, "FixedUpdate");
-            foreach (var body in live.SelectMany(go => go.components).OfType<Rigidbody2D>().ToList()) body.Step();
+            for (int i = 0; i < steps; i++)
+            {
+                foreach (var b in Behaviours()) if (started.Contains(b)) Call(b, "FixedUpdate");
+                foreach (var body in live.SelectMany(go => go.components).OfType<Rigidbody2D>().ToList()) body.Step();
+            }
             foreach (var b in Behaviours()) if (started.Contains(b)) Call(b, "Update");
             Input.EndFrame();
             foreach (var part in doomed.SelectMany(Tree).ToList()) live.Remove(part);

@@ -32,9 +32,12 @@ namespace UnityEngine
 
     public enum KeyCode { Escape = 27, Space = 32, A = 97, D = 100 }
 
+    public enum TouchPhase { Began, Stationary }
+
     public struct Touch
     {
         public Vector2 position;
+        public TouchPhase phase;
     }
 
     public static class Screen
