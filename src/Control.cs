@@ -38,11 +38,11 @@ public class Control : MonoBehaviour {
 	
 	void Start()
 	{
-		// Statics keep their values across scene loads, so the score is reset here. Flush runs
+		// Statics keep their values across scene loads, so the score is reset here. Flip runs
 		// once, leaving LookToRight true and scale x at -1.
 		POINTS = 0;
 		Global.IS_WIN = false;	
-		Flush();	
+		Flip();	
 		ChangeText();
 	}
 	
@@ -65,7 +65,7 @@ public class Control : MonoBehaviour {
 			}
 			else
 			{
-				if(LookToRight)Flush();
+				if(LookToRight)Flip();
 				if(state!=1)anim.SetTrigger("RUN");
 				state = 1;
 				// Force is added only while speed is above -2, which caps the run speed near 2.
@@ -81,7 +81,7 @@ public class Control : MonoBehaviour {
 			}
 			else
 			{
-				if(!LookToRight)Flush();
+				if(!LookToRight)Flip();
 				if(state!=1)anim.SetTrigger("RUN");
 				state = 1;
 				if(BODY.GetComponent<Rigidbody2D>().velocity.x < 2f)
@@ -138,7 +138,7 @@ public class Control : MonoBehaviour {
 	}
 	
 	// ПОВОРОТ
-	void Flush()
+	void Flip()
 	{
 		// Toggles the facing and mirrors the sprite through the sign of its x scale.
 		LookToRight = !LookToRight;
@@ -170,7 +170,7 @@ public class Control : MonoBehaviour {
 						{
 							if(touch.position.x < Screen.width/10)
 							{
-								if(LookToRight)Flush();
+								if(LookToRight)Flip();
 								if(state!=1)anim.SetTrigger("RUN");
 								state = 1;
 								if(BODY.GetComponent<Rigidbody2D>().velocity.x > -2f)
@@ -182,7 +182,7 @@ public class Control : MonoBehaviour {
 						{
 							if(touch.position.x < Screen.width*2/10)
 							{
-								if(!LookToRight)Flush();
+								if(!LookToRight)Flip();
 								if(state!=1)anim.SetTrigger("RUN");
 								state = 1;
 								if(BODY.GetComponent<Rigidbody2D>().velocity.x < 2f)
