@@ -88,7 +88,7 @@ public class Monster : MonoBehaviour {
             {
                 if (Player.transform.position.y < transform.position.y + 0.3f && isDead == false)
                 {
-                    Global.Prize = 00;
+                    Global.Prize = 0;
                     Application.LoadLevel("result");
                 }
             }
